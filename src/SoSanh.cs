@@ -1,0 +1,11 @@
+using System.Web;
+
+namespace RenviRex
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class SoSanh
+    {
+    }
+}

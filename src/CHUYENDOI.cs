@@ -236,8 +236,7 @@ namespace RenviRex
 
         public static double quyDoi_MB_TO_GB(double b)
         {
-            int kb = (int)(b / 1024.0);
-            return quyDoi_KB_TO_BM(kb);
+            return b / 1024.0;
         }
 
         public static double quyDoi_KB_TO_GB(long kb)

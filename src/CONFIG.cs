@@ -55,7 +55,7 @@ namespace RenviRex
             }
             catch
             {
-                TextWriter tw = new StreamWriter(NameFile);
+                TextWriter tw = new StreamWriter(Config_COMON.DuongDan + NameFile);
                 tw.Close();
             }
         }

@@ -59,8 +59,8 @@ namespace RenviRex
             {
                 ThongBao.msgCanhBao(ex.Message);
                 // On a read failure, shows the message and creates an empty file so later reads
-                // find it. PathMain and NameFile are joined here without a separator.
-                TextWriter tw = new StreamWriter(PathMain + NameFile);
+                // find it.
+                TextWriter tw = new StreamWriter(PathMain + "\\" + NameFile);
                 tw.Close();
             }
         }

@@ -198,7 +198,7 @@ namespace RenviRex
 
             string where = string.Empty;
             if (!timCachTu)
-                where = tenTruong1 + " LIKE '%" + KyTu.BoDauNhayDon(tim1) + "%' OR " + tenTruong2 + " LIKE '%" + KyTu.BoDauNhayDon(tim2) + "'";
+                where = tenTruong1 + " LIKE '%" + KyTu.BoDauNhayDon(tim1) + "%' OR " + tenTruong2 + " LIKE '%" + KyTu.BoDauNhayDon(tim2) + "%'";
             else
             {
                 if (tim1 != string.Empty)
@@ -1545,9 +1545,8 @@ namespace RenviRex
             foreach (DataRow r in table.Rows)
             {
                 string cau = kyTuDau + ChuyenDoi.getString(r[tenTruong]);
-                // A line break follows only the first suggestion.
-                if (re == string.Empty)
-                    cau += Environment.NewLine;
+                if (re != string.Empty)
+                    cau = phanCachCacGoiY + cau;
 
                 re += cau;
             }
@@ -2185,14 +2184,14 @@ namespace RenviRex
         /// <returns></returns>
         public static DataTable random_Data(DataTable data, Random rd)
         {
-            // Each row gets a random key from 1 to Rows.Count − 1, because the upper bound of
-            // Random.Next is exclusive. Keys can repeat. Sorting by this key gives the shuffled
+            // Each row gets a random key from 1 to Rows.Count; the upper bound of Random.Next is
+            // exclusive, hence the + 1. Keys can repeat. Sorting by this key gives the shuffled
             // order, and the key column is removed only from the returned table, not from data.
             if (!data.Columns.Contains("SYS_ID_RDOM"))
                 data.Columns.Add("SYS_ID_RDOM", typeof(int));
             foreach (DataRow r in data.Rows)
             {
-                r["SYS_ID_RDOM"] = rd.Next(1, data.Rows.Count);
+                r["SYS_ID_RDOM"] = rd.Next(1, data.Rows.Count + 1);
             }
 
             DataView dv = data.DefaultView;

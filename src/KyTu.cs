@@ -588,10 +588,6 @@ namespace RenviRex
         {
             return getGiaTri_SauKyTuCuaChuoi(noiDung, kyTu, true);
         }
-        /// <summary>
-        /// Skips exactly one character after the match, so this is only correct for a one-character
-        /// kyTu.
-        /// </summary>
         public static string getGiaTri_SauKyTuCuaChuoi(string noiDung, string kyTu, bool timKyTuDauTien)
         {
             int vt = noiDung.IndexOf(kyTu);
@@ -599,7 +595,7 @@ namespace RenviRex
                 vt = noiDung.LastIndexOf(kyTu);
             if (vt == -1)
                 return string.Empty;
-            string kq = noiDung.Substring(vt + 1);
+            string kq = noiDung.Substring(vt + kyTu.Length);
             return kq;
         }
         public static bool tontaiGiaTri_TrongChuoi(string chuoi, string tim_GiaTri,

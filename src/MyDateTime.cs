@@ -375,9 +375,7 @@ namespace RenviRex
         public static string getDauTuanCuoiTuan(DateTime date)
         {
             int int_DayOfWeek = (int)date.DayOfWeek; 
-            // DayOfWeek never reaches 7, so only Sunday (0) counts as the weekend here and
-            // Saturday returns an empty string.
-            if (int_DayOfWeek == 7 || int_DayOfWeek == 0)
+            if (int_DayOfWeek == 6 || int_DayOfWeek == 0)
                 return "cuối tuần";
             else if (int_DayOfWeek == 1)
                 return "đầu tuần";
@@ -701,8 +699,7 @@ namespace RenviRex
         public static List<int> Phut_Arr()
         {
             List<int> arr = new List<int>();
-            // This gives 61 entries, 0 through 60, one more than there are valid minute values.
-            for (int i = 0; i <= 60; i++)
+            for (int i = 0; i <= 59; i++)
             {
                 arr.Add(i);
             }
@@ -712,7 +709,7 @@ namespace RenviRex
         {
             DataTable dt = new DataTable();
             dt.Columns.Add("Phut", typeof(int));
-            for (int i = 0; i <= 60; i++)
+            for (int i = 0; i <= 59; i++)
             {
                 dt.Rows.Add(i);
             }

@@ -24,7 +24,7 @@ namespace RenviRex
         public static double getFloat(Object ob)
         {
             if (IsNULL_ALL(ob)) return 0;
-            return (float)ob;
+            return Convert.ToSingle(ob);
         }
         public static float getFloat_Tu_So(string str)
         {

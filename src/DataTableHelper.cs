@@ -464,11 +464,11 @@ namespace RenviRex
                 r[tienToTruong + "Thang"] = ngay.Month.ToString();
                 r[tienToTruong + "Nam"] = ngay.Year.ToString();
                 r[tienToTruong + "Gio"] = ngay.Hour.ToString();
-                // Hours 0–11 are marked "C", and 12–23 are marked "S".
+                // Hours 0–11 are marked "S" (sáng), and 12–23 are marked "C" (chiều).
                 if (ngay.Hour < 12)
-                    r[tienToTruong + "Buoi"] = "C";
-                else
                     r[tienToTruong + "Buoi"] = "S";
+                else
+                    r[tienToTruong + "Buoi"] = "C";
             }
         }
 
@@ -572,7 +572,6 @@ namespace RenviRex
                 column.AutoIncrementStep = step;
                 data.Columns.Add(column);
                 data.AcceptChanges();
-                data.Reset();
 
             }
         }
@@ -889,12 +888,12 @@ namespace RenviRex
         }
 
         /// <summary>
-        /// The current value is read from the first row whose field matches, compared unquoted as a
-        /// number. That value plus giaTriCong is then written to every matching row.
+        /// The current value is read from the first row whose field matches, compared quoted as
+        /// text. That value plus giaTriCong is then written to every matching row.
         /// </summary>
         public static void changeValue_CongThem(DataTable dt, string truongtim, string giaTriTim, string truongThayDoi, int giaTriCong)
         {
-            object giaTri_cu = FindValue(dt, truongtim, truongThayDoi, giaTriTim, true);
+            object giaTri_cu = FindValue(dt, truongtim, truongThayDoi, giaTriTim, false);
             int gt = ChuyenDoi.getInt(giaTri_cu);
             gt += giaTriCong;
             changeValue(dt, truongtim, giaTriTim, truongThayDoi, gt);
@@ -1428,7 +1427,7 @@ namespace RenviRex
                     giaTri = giaTri.ToLower();
                 }
 
-                if (!xoaDauCachKhiSoSanh)
+                if (xoaDauCachKhiSoSanh)
                 {
                     giaTriCell = KyTu.XoaDauCach(giaTriCell);
                     giaTri = KyTu.XoaDauCach(giaTri);
@@ -1692,7 +1691,7 @@ namespace RenviRex
         /// </summary>
         public static void LocDuLieu_Theo_DieuKien(ref DataTable dt, string truongCanLoc, string giaTri, DataTableHelper.DieuKienLoc dk)
         {
-            foreach (DataRow r in dt.Rows)
+            foreach (DataRow r in dt.Select())
             {
                 string gt = ChuyenDoi.getString(r[truongCanLoc]);
                 if (dk == DataTableHelper.DieuKienLoc.BatDauVoi)
@@ -2152,7 +2151,7 @@ namespace RenviRex
 
         public static void XoaRow(ref DataTable dt, int tu, int den)
         {
-            for (int i = tu; i < den; i++)
+            for (int i = den - 1; i >= tu; i--)
             {
                 dt.Rows[i].Delete();
             }

@@ -94,6 +94,7 @@ namespace RenviRex
         {
             try
             {
+                soTien = Math.Truncate(soTien);
                 string phanNghin_Tram = soTien.ToString().Substring(0, soTien.ToString().Length - 3);
                 string phanTram = soTien.ToString().Substring(soTien.ToString().Length - 3);
                 if (Convert.ToDouble(phanTram) < 500)
@@ -379,6 +380,7 @@ namespace RenviRex
             biendoc = biendoc.Replace("  ", " ");
             string xemexserchanchan = "không trăm đồng";
             string xemexsechanchan2 = "không trăm nghìn";
+            string xemexsechanchan3 = "không trăm triệu ";
             if (biendoc.Contains(xemexserchanchan))
             {
                 biendoc = biendoc.Substring(0, biendoc.Length - xemexserchanchan.Length - 1);
@@ -386,6 +388,10 @@ namespace RenviRex
             if (biendoc.Contains(xemexsechanchan2))
             {
                 biendoc = biendoc.Replace(xemexsechanchan2, "");
+            }
+            if (biendoc.Contains(xemexsechanchan3))
+            {
+                biendoc = biendoc.Replace(xemexsechanchan3, "");
             }
             biendoc = biendoc.Replace("  ", " ");
             return biendoc;

@@ -51,7 +51,7 @@ namespace RenviRex
         }
         /// <summary>
         /// Returns true only for non-blank text with none of the checkInputErr tokens, no space
-        /// after the first character and no Vietnamese diacritics.
+        /// and no Vietnamese diacritics.
         /// </summary>
         public static bool checkINPUT_KEY(string str)
         {
@@ -73,7 +73,7 @@ namespace RenviRex
             if (str.Contains("=") || str.Contains("'") || str.Contains("union") || str.Contains("\\") ||
                 str.Contains("/") || str.Contains("{") || str.Contains("}") || str.Contains(">") ||
                 str.Contains("<") || str.Contains("script") || str.Contains("{") || str.Contains("#") ||
-                str.Contains("}") || str.Contains("detete") || str.Contains("update") ||
+                str.Contains("}") || str.Contains("delete") || str.Contains("update") ||
                 str.Contains("insert") || str.Contains("update"))
                 flag = true;
             return flag;
@@ -81,15 +81,14 @@ namespace RenviRex
         //kiểm tra trên chuỗi có dấu cách không
         public static bool isSPACE(string str)
         {
-            // IndexOf > 0 ignores a space at position 0, so " abc" is reported as having no space.
-            if (str.IndexOf(" ") > 0)
+            if (str.IndexOf(" ") >= 0)
                 return true;
             return false;
         }
         //bộ bỏ các ký tự dấu cách lon, dư trong chuỗi
         public static string cutSPACE(string str)
         {
-            if (str.IndexOf("  ") > 0)
+            if (str.IndexOf("  ") >= 0)
             {
                 str = str.Replace("  ", " ");
                 str = cutSPACE(str);

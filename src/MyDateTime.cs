@@ -41,7 +41,7 @@ namespace RenviRex
             // "hh" is the 12-hour clock and "tt" the AM/PM marker, which exists only under a
             // culture that prints AM/PM, so the replacements below do nothing under other
             // cultures.
-            string str = dateTime.ToString("hh tt:mm dd/MM/yyyy");
+            string str = dateTime.ToString("hh:mm tt dd/MM/yyyy");
             str = str.Replace("AM", "sáng");
             str = str.Replace("PM", "chiều");
             return str;

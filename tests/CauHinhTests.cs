@@ -41,5 +41,18 @@ namespace RenviRex.Tests
             Assert.True(File.Exists(f));
             Assert.Equal(0, new FileInfo(f).Length);
         }
+
+        [Fact]
+        public void BackUp_LanDauTaoTapTinRong()
+        {
+            ConfigBackUpDuLieu.GetThongTin();
+            string f = Path.Combine(thuMuc, "config", "BackUpDL.txt");
+            Assert.True(File.Exists(f));
+            Assert.Equal(0, new FileInfo(f).Length);
+            ConfigBackUpDuLieu.GetThongTin();
+            Assert.Equal("", ConfigBackUpDuLieu.Path1);
+            Assert.Equal("", ConfigBackUpDuLieu.Path2);
+            Assert.False(ConfigBackUpDuLieu.AuToBackUp);
+        }
     }
 }

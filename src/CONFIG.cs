@@ -97,8 +97,7 @@ namespace RenviRex
             }
             catch
             {
-                TextWriter tw = new StreamWriter(NameFile);
-                tw.Close();
+                SOLNONEX.XyLyFile.taoFileNeuChuaCo(NameFile);
             }
         }
     }

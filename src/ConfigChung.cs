@@ -71,9 +71,8 @@ namespace RenviRex
             string strLine;
             try
             {
-                // This reads the relative path from the current working directory, while
-                // SetThongTin writes it under the given path, so the two files can differ.
-                strFile = new StreamReader(NameFile);
+                // Read from the program folder, where SetThongTin is given to write it.
+                strFile = new StreamReader(Config_COMON.DuongDan + "//" + NameFile);
                 strLine = strFile.ReadLine();
                 strFile.Close();
                 Dong1 = strLine.Split(';')[0];
@@ -87,11 +86,8 @@ namespace RenviRex
             }
             catch
             {
-                //Nếu lỗi thì tạo tập tin mới
-                TextWriter text = new StreamWriter(NameFile);
-                // Any error, including a bad value, empties the file, so the saved settings are
-                // lost and defaults stay in memory.
-                text.Close();
+                //Nếu lỗi thì tạo tập tin mới, tập tin đã có thì giữ nguyên
+                SOLNONEX.XyLyFile.taoFileNeuChuaCo(Config_COMON.DuongDan + "//" + NameFile);
             }
         }
     }

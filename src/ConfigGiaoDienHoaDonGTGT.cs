@@ -9,8 +9,8 @@ namespace RenviRex
     public class ConfigGiaoDienHoaDonGTGT
     {
         /// <summary>
-        /// A relative name: GetThongTin resolves it against the current working directory, while
-        /// SetThongTin joins it to a caller-given folder.
+        /// A relative name: SetThongTin joins it to a caller-given folder, GetThongTin to the
+        /// program folder.
         /// </summary>
         private static String NameFile="giaodienhoadon.txt";
         private static String _Ten1;
@@ -94,7 +94,7 @@ namespace RenviRex
         {
             try
             {
-                TextReader tr = new StreamReader(NameFile);
+                TextReader tr = new StreamReader(Config_COMON.DuongDan + "//" + NameFile);
                 // Only the first line is read, matching SetThongTin, which writes no line break.
                 String str = tr.ReadLine();
                 
@@ -111,8 +111,7 @@ namespace RenviRex
             }
             catch {
                 //File tự động tạo ra và mở, nếu nó không tồn tại sẵn trước đó.
-                TextWriter tw = new StreamWriter(NameFile);
-                tw.Close();
+                SOLNONEX.XyLyFile.taoFileNeuChuaCo(Config_COMON.DuongDan + "//" + NameFile);
             }
         }
     }

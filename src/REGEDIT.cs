@@ -20,10 +20,9 @@ namespace RenviRex
 
         public void write(string KeyName, string value)
         {
-            RegistryKey key = Registry.LocalMachine.OpenSubKey(subKey, true);
-            key.CreateSubKey(appKey);
-            key = key.OpenSubKey(appKey, true);
-            key.SetValue(KeyName, value);
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(subKey, true))
+            using (RegistryKey app = key.CreateSubKey(appKey))
+                app.SetValue(KeyName, value);
         }
 
         public string read(string KeyName)
@@ -34,9 +33,10 @@ namespace RenviRex
         {
             try
             {
-                RegistryKey key = Registry.LocalMachine.OpenSubKey(subKey, true);
-                key = key.OpenSubKey(appKey, true);
-                return key.GetValue(KeyName).ToString();
+                // Opened read-only, so a user without rights to write the machine keys can read.
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(subKey))
+                using (RegistryKey app = key.OpenSubKey(appKey))
+                    return app.GetValue(KeyName).ToString();
             }
             catch
             {

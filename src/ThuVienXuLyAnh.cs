@@ -16,8 +16,9 @@ namespace RenviRex
         {
             try
             {
-                Bitmap bm = new Bitmap(duongDanAnh);
-                NenChatLuongAnh(bm, duongDanLuu, chatLuong, w, h);
+                // Read through memory so the file is not held open and can be saved over.
+                using (Bitmap bm = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(duongDanAnh))))
+                    NenChatLuongAnh(bm, duongDanLuu, chatLuong, w, h);
             }
             catch (Exception ex)
             {
@@ -31,6 +32,7 @@ namespace RenviRex
         /// </summary>
         public static void NenChatLuongAnh(Bitmap bm, string duongDanLuu, int chatLuong, int w, int h)
         {
+            Bitmap anhVao = bm;
             try
             {
                 if (w > 0 & h > 0)
@@ -50,13 +52,19 @@ namespace RenviRex
             {
                 throw ex;
             }
+            finally
+            {
+                // Only the resized copy made here is released; the caller's bitmap stays open.
+                if (bm != anhVao)
+                    bm.Dispose();
+            }
         }
         public static Size KichThuocLuongAnh(string duongDanAnh)
         {
             try
             {
-                Bitmap bm = new Bitmap(duongDanAnh);
-                return bm.Size;
+                using (Bitmap bm = new Bitmap(duongDanAnh))
+                    return bm.Size;
             }
             catch (Exception ex)
             {

@@ -171,12 +171,12 @@ namespace RenviRex
             string[] gocData = tim.Split(' ');
             string where = string.Empty;
             if (!timCachTu)
-                where = tenTruong + " LIKE '%" + tim + "%'";
+                where = tenTruong + " LIKE '%" + KyTu.SQLWhere_XuLy(tim) + "%'";
             else
             {
                 foreach (string g in gocData)
                 {
-                    where = where + "AND " + tenTruong + " LIKE '%" + g + "%'";
+                    where = where + "AND " + tenTruong + " LIKE '%" + KyTu.SQLWhere_XuLy(g) + "%'";
                 }
                 where = where.Substring(3);
             }
@@ -205,7 +205,7 @@ namespace RenviRex
                 {
                     foreach (string g in arr1)
                     {
-                        where = where + "AND " + tenTruong1 + " LIKE '%" + g + "%'";
+                        where = where + "AND " + tenTruong1 + " LIKE '%" + KyTu.SQLWhere_XuLy(g) + "%'";
                     }
                 }
 
@@ -213,7 +213,7 @@ namespace RenviRex
                 {
                     foreach (string g in arr2)
                     {
-                        where = where + "AND " + tenTruong2 + " LIKE '%" + g + "%'";
+                        where = where + "AND " + tenTruong2 + " LIKE '%" + KyTu.SQLWhere_XuLy(g) + "%'";
                     }
                 }
 
@@ -669,9 +669,8 @@ namespace RenviRex
         public static void AddSTT_HasGroup_Where(ref DataTable data, string fileNameGroup, string fileWhere, string equaValueWhere)
         {
             DataColumn clSTT = new DataColumn(fn_STT, typeof(int));
-            // The STT column is added every time this runs. It is not checked first as in the
-            // other numbering methods.
-            data.Columns.Add(clSTT);
+            if (!data.Columns.Contains(fn_STT))
+                data.Columns.Add(clSTT);
 
             int i = 1;
             int j = 0;
@@ -707,7 +706,10 @@ namespace RenviRex
             {
                 string kiTuNhay = string.Empty;
                 if (!laSo)
+                {
                     kiTuNhay = "'";
+                    ValueFind = KyTu.SQLWhere_XuLy(ValueFind);
+                }
                 DataRow[] dr = dt.Select(Field_Find + "=" + kiTuNhay + ValueFind + kiTuNhay);
                 if (dr.Length > 0)
                     return dr[0][Field_Return];
@@ -1176,7 +1178,10 @@ namespace RenviRex
         {
             string kiTuNhay = string.Empty;
             if (!laSo)
+            {
                 kiTuNhay = "'";
+                ValueFind = KyTu.SQLWhere_XuLy(ValueFind);
+            }
             object gt = dt.Compute("COUNT([" + Field_Find + "])", "[" + Field_Find + "]=" + kiTuNhay + ValueFind + kiTuNhay);
             if (gt == null)
                 return 0;
@@ -1800,7 +1805,7 @@ namespace RenviRex
 
         /// <summary>
         /// Same grouping as distinct_Data_Count, but __Sum holds the sum of truongTinh_SUM per
-        /// combination. The column is typed int, so fractional sums are converted when stored.
+        /// combination.
         /// </summary>
         public static DataTable distinct_Data_Sum(string truongTinh_SUM, DataTable dt, params string[] tenTruong)
         {
@@ -1808,7 +1813,7 @@ namespace RenviRex
             DataTable distinctTable = dt.Copy(); //clone datatable to preserve the original data
             DataView dv = distinctTable.DefaultView;
             DataTable re = dv.ToTable(true, tenTruong); //need to explicitly specify the field you want to distinct on
-            re.Columns.Add("__Sum", typeof(int));
+            re.Columns.Add("__Sum", typeof(double));
             foreach (DataRow r in re.Rows)
             {
                 string where = "";
@@ -2087,8 +2092,8 @@ namespace RenviRex
             tableNew.Columns.Add("Count", typeof(int));
             foreach (DataRow r in tableNew.Rows)
             {
-                string manhom = ChuyenDoi.getString(r[tenTruong_Nhom]).Trim();
-                r["Count"] = DataTableHelper.Count_Value(dt, tenTruong_Dem, tenTruong_Nhom + "='" + manhom + "'");
+                string manhom = ChuyenDoi.getString(r[tenTruong_Nhom]);
+                r["Count"] = DataTableHelper.Count_Value(dt, tenTruong_Dem, tenTruong_Nhom + "=" + KyTu.SQL_TaoDauNhay(manhom));
             }
             return tableNew;
         }

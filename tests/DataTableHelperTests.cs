@@ -112,6 +112,19 @@ namespace RenviRex.Tests
             Assert.Equal(2, kq.Rows.Count);
             Assert.Equal(2, kq.Rows[0]["__Count"]);
             Assert.Equal(3, kq.Rows[1]["__Count"]);
+
+            // Nhóm có dấu nháy đơn, có dấu cách đầu, và tổng có phần lẻ
+            DataTable dt = Bang("Nhom,Ten", new object[] { "O'B", "a" }, new object[] { " X", "b" }, new object[] { " X", "c" });
+            dt.Columns.Add("Gia", typeof(double));
+            dt.Rows[0]["Gia"] = 1.25;
+            dt.Rows[1]["Gia"] = 2.5;
+            dt.Rows[2]["Gia"] = 0.25;
+            DataTable dem = DataTableHelper.Group_Cout(dt, "Nhom", "Ten");
+            Assert.Equal(1, dem.Rows[0]["Count"]);
+            Assert.Equal(2, dem.Rows[1]["Count"]);
+            DataTable tong = DataTableHelper.distinct_Data_Sum("Gia", dt, "Nhom");
+            Assert.Equal(1.25, tong.Rows[0]["__Sum"]);
+            Assert.Equal(2.75, tong.Rows[1]["__Sum"]);
         }
 
         [Fact]
@@ -122,6 +135,11 @@ namespace RenviRex.Tests
             int[] stt = { 1, 2, 1, 2, 3 };
             for (int i = 0; i < stt.Length; i++)
                 Assert.Equal(stt[i], dt.Rows[i]["STT"]);
+
+            DataTable dw = BangNhom();
+            DataTableHelper.AddSTT_HasGroup_Where(ref dw, "Nhom", "SL", "5");
+            DataTableHelper.AddSTT_HasGroup_Where(ref dw, "Nhom", "SL", "5");
+            Assert.Equal(1, dw.Rows[4]["STT"]);
         }
 
         [Fact]
@@ -180,8 +198,9 @@ namespace RenviRex.Tests
         [Fact]
         public void LocTheoTungTu_HaiTruong_DeuLaChua()
         {
-            DataTable dt = Bang("Ten,DiaChi", new object[] { "An", "12 Lê Lợi Huế" }, new object[] { "Binh", "Huế thành phố" });
+            DataTable dt = Bang("Ten,DiaChi", new object[] { "An", "12 Lê Lợi Huế" }, new object[] { "Binh", "Huế thành phố" }, new object[] { "O'Brien", "Vinh" });
             Assert.Equal(2, DataTableHelper.LocTheoTungTu(dt, "Ten", "zzz", "DiaChi", "Huế", false).Rows.Count);
+            Assert.Single(DataTableHelper.LocTheoTungTu(dt, "Ten", "O'B", true).Rows);
         }
 
         [Fact]
@@ -262,6 +281,9 @@ namespace RenviRex.Tests
             dt.Rows[0]["SL"] = 2;
             DataTableHelper.changeValue_CongThem(dt, "Ma", "A01", "SL", 1);
             Assert.Equal(3, dt.Rows[0]["SL"]);
+            dt.Rows.Add("O'B", 2);
+            DataTableHelper.changeValue_CongThem(dt, "Ma", "O'B", "SL", 1);
+            Assert.Equal(3, dt.Rows[1]["SL"]);
         }
     }
 }

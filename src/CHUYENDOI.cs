@@ -168,8 +168,8 @@ namespace RenviRex
             {
                 str = str + kyTu + tmp;
             }
+            if (str != string.Empty) str = str.Substring(kyTu.Length);
             str = str.Trim();
-            if (str != string.Empty) str = str.Substring(1);
             return str;
         }
         public static string Convert_ArrayList_To_Str_Custom(ArrayList arr, string cuPhap, int catTuBenTrai)
@@ -306,7 +306,8 @@ namespace RenviRex
             if (gt.Contains(daucham))
             {
                 bool daDoc = double.TryParse("0," + phan_le, out le);
-                gtTra += le;
+                // Phần lẻ mang dấu của phần nguyên: -12,5 => -12 - 0,5
+                gtTra += t.Trim().StartsWith("-") ? -le : le;
             }
             return gtTra;
         }

@@ -5,12 +5,12 @@ namespace RenviRex
 {
     public class DocSo
     {
+        static Random ngauNhien = new Random();
         /// <summary>
         /// ví dụ Số ngẫu nhiên từ 0 - 12 sẽ truyền vào: 12 + 1
         /// </summary>
         public static int TaoDaySoNgauNhien(int min, int max)
         {
-            Random ngauNhien = new Random();
             return ngauNhien.Next(min, max);
         }
 
@@ -120,8 +120,8 @@ namespace RenviRex
             try
             {
                 int index = soTien.ToString().Length - donVi.ToString().Length + 1; 
-                string phanDuoi = soTien.ToString().Substring(index);
-                int sotru = donVi - Convert.ToInt32(phanDuoi);
+                string phanDuoi = soTien.ToString().Substring(Math.Max(index, 0));
+                int sotru = (donVi - Convert.ToInt32(phanDuoi)) % donVi;
                 return soTien + sotru;
 
             }
@@ -251,6 +251,8 @@ namespace RenviRex
             }
             if (phanchan != "")
                 s = getDocSo(phanchan);
+            else if (phanle.Length > 0)
+                s = getDocSo("0");
             bien = s.Trim();
             if (phanle.Length > 0)
             {
@@ -259,8 +261,10 @@ namespace RenviRex
                     if (phanle.Length == 1)
                         phanle += "0";
                 }
+                // Số không đứng đầu phần lẻ cũng được đọc: 1.05 => một phẩy không năm
+                string khongDau = phanle.Trim('0') == "" ? "" : KyTu.TaoRaDayChu("không ", phanle.Length - phanle.TrimStart('0').Length);
                 phanle = getDocSo(phanle);
-                bien = bien + " phẩy " + phanle.ToLower();
+                bien = bien + " phẩy " + khongDau + phanle.ToLower();
             }
             string sobatdau = bien.Substring(0, 1).ToUpper();
             bien = sobatdau + bien.Substring(1);

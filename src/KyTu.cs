@@ -234,9 +234,9 @@ namespace RenviRex
                 string[] arr2 = r2.Split(str);
                 return arr2[0];
             }
-            catch (Exception ex)
+            catch
             {
-                return ex.Message;
+                return string.Empty;
             }
         }
         public static string getKyTu_2Ben(string str, char kt1, char kt2)
@@ -468,7 +468,8 @@ namespace RenviRex
         }
         public static float getWidthText(string text, string tenFont, float size)
         {
-            return getWidthText(text, new Font(tenFont, size));
+            using (Font f = new Font(tenFont, size))
+                return getWidthText(text, f);
         }
         /// <summary>
         /// Measures on a 1x1 bitmap so no visible surface is needed; the result is in pixels for

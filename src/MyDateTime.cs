@@ -149,9 +149,8 @@ namespace RenviRex
         /// </summary>
         public static DateTime GetDate_Year_With_Date(DateTime date)
         {
-            // This can throw when today's day does not exist in the given year, for example 29
-            // February set into a non-leap year.
-            return new DateTime(date.Year, DateTime.Now.Month, DateTime.Now.Day);
+            // 29 February set into a non-leap year becomes 28 February.
+            return new DateTime(date.Year, DateTime.Now.Month, Math.Min(DateTime.Now.Day, DateTime.DaysInMonth(date.Year, DateTime.Now.Month)));
         }
         public static  object GetDateObject(DateTime date)
         {
@@ -203,9 +202,9 @@ namespace RenviRex
                 // Any value of Cot other than "thang" or "gio" returns the same date with
                 // milliseconds dropped.
                 DateTime ngay = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
-                //Thang
+                //Thang; a day past the end of the new month becomes its last day
                 if (Cot == "thang") //[2007 / thang 06 / 30]
-                    ngay = new DateTime(date.Year, giaTri, date.Day, date.Hour, date.Minute, date.Second);
+                    ngay = new DateTime(date.Year, giaTri, Math.Min(date.Day, DateTime.DaysInMonth(date.Year, giaTri)), date.Hour, date.Minute, date.Second);
                 else
                     if (Cot == "gio")
                         ngay = new DateTime(date.Year, date.Month, date.Day, giaTri, date.Minute, date.Second);
@@ -215,7 +214,8 @@ namespace RenviRex
             }
             catch
             {
-                return DateTime.Now;
+                // A month or hour out of range is passed on to the caller.
+                throw;
             }
         }
         /// <summary>
@@ -338,10 +338,10 @@ namespace RenviRex
         {
             if (compare_START_END_TIME)
             {
-                // With the flag set, the range covers the whole first and last days; otherwise the
-                // times in tuNgay and denNgay are compared exactly.
+                // With the flag set, the range covers the whole first and last days, the last second
+                // included; otherwise the times in tuNgay and denNgay are compared exactly.
                 tuNgay = MyDateTime.getDateTime_Day_Begin(tuNgay);
-                denNgay = MyDateTime.getDateTime_Day_End(denNgay);
+                denNgay = MyDateTime.getDateTime_Day_End(denNgay).AddTicks(TimeSpan.TicksPerSecond - 1);
             }
 
             // Both ends are inclusive.
@@ -721,9 +721,9 @@ namespace RenviRex
         /// </summary>
         public static void ThemCot_Ngay_TuNgayDenNgay(DataTable dt, DateTime tuNgay, DateTime denNgay)
         {
-            // The loop stops only when the day of date equals the day of denNgay; if tuNgay is
-            // later than denNgay it never matches and keeps adding columns.
-            for (DateTime date = tuNgay; ; )
+            // The loop stops at the day of denNgay; if tuNgay is later than denNgay no column is
+            // added.
+            for (DateTime date = tuNgay; date.Date <= denNgay.Date; )
             {
                 //Noi dung them vao
                 string strThem = TaoCot_NgayDeThemVao_DataTable(date);

@@ -26,7 +26,10 @@ namespace RenviRex.Tests
         public void ChuoiThanhSo_VanHoaViet()
         {
             using (new VanHoa("vi-VN"))
+            {
                 Assert.Equal(1234.5, ChuyenDoi.Convert_Str_To_Doublie("1.234,5"));
+                Assert.Equal(-12.5, ChuyenDoi.Convert_Str_To_Doublie("-12,5"));
+            }
         }
 
         [Fact]

@@ -23,6 +23,7 @@ namespace RenviRex.Tests
         public void DocSo_SoLe_Usd()
         {
             Assert.Equal("Mười hai phẩy năm mươi", DocSo.getDocSo_SoLe("12.5", "usd", "."));
+            Assert.Equal("Một phẩy không năm", DocSo.getDocSo_SoLe("1.05", "đồng", "."));
         }
 
         [Fact]
@@ -38,6 +39,7 @@ namespace RenviRex.Tests
         {
             Assert.Equal(1300, DocSo.lamChanSoTien(1274.5, 100));
             Assert.Equal(13000, DocSo.lamChanSoTien_1000(12745));
+            Assert.Equal(1200, DocSo.lamChanSoTien_Tren(1200, 100));
         }
 
         [Fact]

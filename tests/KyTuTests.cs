@@ -24,6 +24,7 @@ namespace RenviRex.Tests
         public void KyTu2Ben_Mang()
         {
             Assert.Equal(new string[] { "a", "b" }, KyTu.getKyTu_2Ben_Arr("x{a}y{b}", "{", "}"));
+            Assert.Equal("", KyTu.getKyTu_2Ben("xay", "{", "}"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using RenviRex;
 using Xunit;
 
@@ -73,6 +74,20 @@ namespace RenviRex.Tests
             Assert.False(MyDateTime.ngayNamTrongKhoan(chieu, tu, den));
             Assert.True(MyDateTime.ngayNamTrongKhoan(true, chieu, tu, den));
             Assert.False(MyDateTime.ngayNamTrongKhoan(true, tu.AddDays(-1), tu, den));
+        }
+
+        [Fact]
+        public async Task DoiThang_VaThemCotNgay()
+        {
+            Assert.Equal(new DateTime(2026, 2, 28, 9, 0, 0), MyDateTime.ChangeDate(new DateTime(2026, 1, 31, 9, 0, 0), "thang", 2));
+            Assert.Throws<ArgumentOutOfRangeException>(() => MyDateTime.ChangeDate(new DateTime(2026, 1, 15), "thang", 13));
+            System.Data.DataTable dt = new System.Data.DataTable();
+            MyDateTime.ThemCot_Ngay_TuNgayDenNgay(dt, new DateTime(2026, 2, 27), new DateTime(2026, 3, 1));
+            Assert.Equal("2026_03_01", dt.Columns[2].ColumnName);
+            // Từ ngày sau đến ngày: không thêm cột, và không lặp mãi
+            Task them = Task.Run(() => MyDateTime.ThemCot_Ngay_TuNgayDenNgay(dt, new DateTime(2026, 3, 9), new DateTime(2026, 3, 5)));
+            Assert.Same(them, await Task.WhenAny(them, Task.Delay(10000)));
+            Assert.Equal(3, dt.Columns.Count);
         }
 
         [Fact]

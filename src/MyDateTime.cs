@@ -150,7 +150,7 @@ namespace RenviRex
         public static DateTime GetDate_Year_With_Date(DateTime date)
         {
             // 29 February set into a non-leap year becomes 28 February.
-            return new DateTime(date.Year, DateTime.Now.Month, Math.Min(DateTime.Now.Day, DateTime.DaysInMonth(date.Year, DateTime.Now.Month)));
+            return new DateTime(date.Year, DateTime.Now.Month, Math.Min(DateTime.Now.Day, getNgay_KetThuc_CuaThang(DateTime.Now.Month, date.Year).Day));
         }
         public static  object GetDateObject(DateTime date)
         {
@@ -204,7 +204,7 @@ namespace RenviRex
                 DateTime ngay = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
                 //Thang; a day past the end of the new month becomes its last day
                 if (Cot == "thang") //[2007 / thang 06 / 30]
-                    ngay = new DateTime(date.Year, giaTri, Math.Min(date.Day, DateTime.DaysInMonth(date.Year, giaTri)), date.Hour, date.Minute, date.Second);
+                    ngay = new DateTime(date.Year, giaTri, Math.Min(date.Day, getNgay_KetThuc_CuaThang(giaTri, date.Year).Day), date.Hour, date.Minute, date.Second);
                 else
                     if (Cot == "gio")
                         ngay = new DateTime(date.Year, date.Month, date.Day, giaTri, date.Minute, date.Second);

@@ -18,7 +18,7 @@ namespace RenviRex
             {
                 doiTuongTim = doiTuongTim.ToLower();
             }
-            bool flag = false;
+            bool timThay = false;
             foreach (string s in arr)
             {
                 string txt = s;
@@ -28,11 +28,11 @@ namespace RenviRex
                 }
                 if (txt == doiTuongTim)
                 {
-                    flag = true;
+                    timThay = true;
                     break;
                 }
             }
-            return flag;
+            return timThay;
         }
     }
 }

@@ -127,15 +127,15 @@ namespace RenviRex
         public static ArrayList Convert_Str_To_ArrayList(string str, char kyTu)
         {
 
-            ArrayList cot_NGOAITE_NC = new ArrayList();
+            ArrayList arr = new ArrayList();
 
-            if (str == string.Empty) return cot_NGOAITE_NC;
+            if (str == string.Empty) return arr;
             foreach (string tmp in str.Split(new char[] { kyTu }))
             {
-                cot_NGOAITE_NC.Add(tmp);
+                arr.Add(tmp);
             }
 
-            return cot_NGOAITE_NC;
+            return arr;
         }
 
         public static ArrayList Convert_DataTable_To_ArrayList_KoEpKieu(DataTable dt, string truong)

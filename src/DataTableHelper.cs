@@ -106,8 +106,8 @@ namespace RenviRex
         {
             DataTable re = new DataTable();
             re.Columns.Add("MoTa", typeof(string));
-            string[] askJSON = chuoi.Split(kyTu);
-            foreach (string g in askJSON)
+            string[] manhChuoi = chuoi.Split(kyTu);
+            foreach (string g in manhChuoi)
             {
                 if (boGiaTriTrong && g.Trim() == string.Empty) { }
                 else
@@ -1033,8 +1033,8 @@ namespace RenviRex
                 {
                     foreach (DataRow g in dr)
                     {
-                        string soMay = ChuyenDoi.getString(g[truongKetQua]).Trim();
-                        if (soMay != string.Empty)
+                        string giaTri = ChuyenDoi.getString(g[truongKetQua]).Trim();
+                        if (giaTri != string.Empty)
                             return g[truongKetQua];
                     }
                     return DBNull.Value;
@@ -1122,14 +1122,14 @@ namespace RenviRex
         public static bool ExitsColoumn(DataTable dt, string tenColoumn, bool phanBietHoaThuong)
         {
             //kiểm tra xem cột có tồn tại trong table không?
-            bool bo = false;
+            bool coCot = false;
             foreach (DataColumn cl in dt.Columns)
             {
                 if (phanBietHoaThuong)
                 {
                     if (cl.ColumnName == tenColoumn)
                     {
-                        bo = true;
+                        coCot = true;
                         break;
                     }
                 }
@@ -1137,12 +1137,12 @@ namespace RenviRex
                 {
                     if (cl.ColumnName.ToLower() == tenColoumn.ToLower())
                     {
-                        bo = true;
+                        coCot = true;
                         break;
                     }
                 }
             }
-            return bo;
+            return coCot;
         }
 
         /// <summary>
@@ -1877,37 +1877,37 @@ namespace RenviRex
         /// </summary>
         public static string taoCauSQL_Value(DataColumn cl, string gt)
         {
-            string giaTriTImRa = "";
+            string giaTriTimRa = "";
             gt = gt.Replace("'", "''");
             switch (cl.DataType.ToString())
             {
                 case "System.Int32":
-                    giaTriTImRa = gt;
+                    giaTriTimRa = gt;
                     break;
                 case "System.Int64":
-                    giaTriTImRa = gt;
+                    giaTriTimRa = gt;
                     break;
                 case "System.Int16":
-                    giaTriTImRa = gt;
+                    giaTriTimRa = gt;
                     break;
                 case "System.String":
-                    giaTriTImRa = "N'" + gt + "'";
+                    giaTriTimRa = "N'" + gt + "'";
                     break;
                 case "System.DateTime":
-                    giaTriTImRa = "'" + gt + "'";
+                    giaTriTimRa = "'" + gt + "'";
                     break;
                 case "System.Boolean":
-                    giaTriTImRa = gt;
+                    giaTriTimRa = gt;
                     if (gt == "True")
-                        giaTriTImRa = "1";
+                        giaTriTimRa = "1";
                     else
-                        giaTriTImRa = "0";
+                        giaTriTimRa = "0";
                     break;
                 default:
-                    giaTriTImRa = gt;
+                    giaTriTimRa = gt;
                     break;
             }
-            return giaTriTImRa;
+            return giaTriTimRa;
         }
 
         public static string taoCauSQL_Value_In(DataTable data, string tenTruongLay)

@@ -382,20 +382,20 @@ namespace RenviRex
         private static string XyLySoChan(string biendoc)
         {
             biendoc = biendoc.Replace("  ", " ");
-            string xemexserchanchan = "không trăm đồng";
-            string xemexsechanchan2 = "không trăm nghìn";
-            string xemexsechanchan3 = "không trăm triệu ";
-            if (biendoc.Contains(xemexserchanchan))
+            string khongTramDong = "không trăm đồng";
+            string khongTramNghin = "không trăm nghìn";
+            string khongTramTrieu = "không trăm triệu ";
+            if (biendoc.Contains(khongTramDong))
             {
-                biendoc = biendoc.Substring(0, biendoc.Length - xemexserchanchan.Length - 1);
+                biendoc = biendoc.Substring(0, biendoc.Length - khongTramDong.Length - 1);
             }
-            if (biendoc.Contains(xemexsechanchan2))
+            if (biendoc.Contains(khongTramNghin))
             {
-                biendoc = biendoc.Replace(xemexsechanchan2, "");
+                biendoc = biendoc.Replace(khongTramNghin, "");
             }
-            if (biendoc.Contains(xemexsechanchan3))
+            if (biendoc.Contains(khongTramTrieu))
             {
-                biendoc = biendoc.Replace(xemexsechanchan3, "");
+                biendoc = biendoc.Replace(khongTramTrieu, "");
             }
             biendoc = biendoc.Replace("  ", " ");
             return biendoc;

@@ -69,14 +69,14 @@ namespace RenviRex
         /// </summary>
         public static bool checkInputErr(string str)
         {
-            bool flag = false;
+            bool coLoi = false;
             if (str.Contains("=") || str.Contains("'") || str.Contains("union") || str.Contains("\\") ||
                 str.Contains("/") || str.Contains("{") || str.Contains("}") || str.Contains(">") ||
                 str.Contains("<") || str.Contains("script") || str.Contains("{") || str.Contains("#") ||
                 str.Contains("}") || str.Contains("delete") || str.Contains("update") ||
                 str.Contains("insert") || str.Contains("update"))
-                flag = true;
-            return flag;
+                coLoi = true;
+            return coLoi;
         }
         //kiểm tra trên chuỗi có dấu cách không
         public static bool isSPACE(string str)
@@ -130,10 +130,10 @@ namespace RenviRex
             {
                 str = str.Replace("{" + i + "}", arr[i].ToString());
             }
-            string[] sss=getKyTu_2Ben_Arr(str, "{", "}");
-            for (int i = 0; sss != null && i < sss.Length; i++)
+            string[] thamSoConLai=getKyTu_2Ben_Arr(str, "{", "}");
+            for (int i = 0; thamSoConLai != null && i < thamSoConLai.Length; i++)
             {
-                str = str.Replace("{" + sss[i].ToString() + "}", "");
+                str = str.Replace("{" + thamSoConLai[i].ToString() + "}", "");
             }
             return str;
         }
@@ -182,8 +182,8 @@ namespace RenviRex
         }
         public static int getSlip_ToInt(string str, char kyTu, int vt)
         {
-            string sss = getSlip(str, kyTu, vt);
-            return ChuyenDoi.getInt(sss);
+            string giaTri = getSlip(str, kyTu, vt);
+            return ChuyenDoi.getInt(giaTri);
         }
         /// <summary>
         /// str_Slip is a regex pattern, not literal text, so separators such as "." or "|" match
@@ -193,8 +193,8 @@ namespace RenviRex
         {
             try
             {
-                string[] ccc = Regex.Split(str, str_Slip);
-                return ccc;
+                string[] manhChuoi = Regex.Split(str, str_Slip);
+                return manhChuoi;
             }
             catch (Exception)
             {
@@ -203,10 +203,10 @@ namespace RenviRex
         }
         public static string Slip_String_ViTri(string str,string str_Slip,int vitri)
         {
-            string[] ccc = Regex.Split(str, str_Slip);
-            if (vitri >= ccc.Length)
+            string[] manhChuoi = Regex.Split(str, str_Slip);
+            if (vitri >= manhChuoi.Length)
                 return string.Empty;
-            return ccc[vitri];
+            return manhChuoi[vitri];
         }
         /// <summary>
         /// Despite the name, returns the text after the first kyTu, e.g. "a,b,c" with ',' gives

@@ -396,31 +396,31 @@ namespace RenviRex
                 return "chủ nhật";
             else
             {
-                string tuoi = "";
+                string thu = "";
                 switch (int_DayOfWeek + 1)
                 {
                     case 2:
-                        tuoi = "thứ hai";
+                        thu = "thứ hai";
                         break;
                     case 3:
-                        tuoi = "thứ ba";
+                        thu = "thứ ba";
                         break;
                     case 4:
-                        tuoi = "thứ tư";
+                        thu = "thứ tư";
                         break;
                     case 5:
-                        tuoi = "thứ năm";
+                        thu = "thứ năm";
                         break;
                     case 6:
-                        tuoi = "thứ sáu";
+                        thu = "thứ sáu";
                         break;
                     case 7:
-                        tuoi = "thứ bảy";
+                        thu = "thứ bảy";
                         break;
                     default:
                         break;
                 }
-                return tuoi;
+                return thu;
             }
             
         }

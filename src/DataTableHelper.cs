@@ -566,7 +566,7 @@ namespace RenviRex
 
                 // Create new auto-increment DataColumn 
                 // and add to DataTable. 
-                column = new DataColumn("STT");
+                column = new DataColumn(fn_STT);
                 column.AutoIncrement = true;
                 column.AutoIncrementSeed = start;
                 column.AutoIncrementStep = step;
@@ -1951,7 +1951,7 @@ namespace RenviRex
             if (dt == null)
                 return;
             if (tenTruong == string.Empty)
-                tenTruong = "STT";
+                tenTruong = fn_STT;
 
 
             int i = 1;
@@ -1979,7 +1979,7 @@ namespace RenviRex
             if (dt == null)
                 return true;
             if (tenTruong == string.Empty)
-                tenTruong = "STT";
+                tenTruong = fn_STT;
 
             int i = 0;
             int rangBuoc = 0;

@@ -224,7 +224,7 @@ namespace RenviRex
 
         public static double quyDoi_KB_TO_BM(int kb)
         {
-            double bM = (double)(kb / 1024.0);
+            double bM = kb / 1024.0;
             return bM;
         }
 
@@ -264,13 +264,13 @@ namespace RenviRex
                     if (date.IndexOf(":") == -1)
                     {
                         array_ngay = date.Split(new char[] { '/' });
-                        ngay = new DateTime(int.Parse(array_ngay[2].ToString()), int.Parse(array_ngay[1].ToString()), int.Parse(array_ngay[0].ToString()));
+                        ngay = new DateTime(int.Parse(array_ngay[2]), int.Parse(array_ngay[1]), int.Parse(array_ngay[0]));
                     }
                     else
                     {
                         array_ngay = date.Split(new char[] { '/', ' ', ':' });
-                        ngay = new DateTime(int.Parse(array_ngay[2].ToString()), int.Parse(array_ngay[1].ToString()), int.Parse(array_ngay[0].ToString()),
-                            int.Parse(array_ngay[3].ToString()), int.Parse(array_ngay[4].ToString()), int.Parse(array_ngay[5].ToString())
+                        ngay = new DateTime(int.Parse(array_ngay[2]), int.Parse(array_ngay[1]), int.Parse(array_ngay[0]),
+                            int.Parse(array_ngay[3]), int.Parse(array_ngay[4]), int.Parse(array_ngay[5])
                             );
                     }
                 }
@@ -299,13 +299,11 @@ namespace RenviRex
                 t = t.Substring(0, t.IndexOf(daucham));
             }
 
-            double gtTra;
-            gtTra = 0;
-            gtTra = getDouble(t);
+            double gtTra = getDouble(t);
             double le;
             if (gt.Contains(daucham))
             {
-                bool daDoc = double.TryParse("0," + phan_le, out le);
+                double.TryParse("0," + phan_le, out le);
                 // Phần lẻ mang dấu của phần nguyên: -12,5 => -12 - 0,5
                 gtTra += t.Trim().StartsWith("-") ? -le : le;
             }
@@ -363,13 +361,11 @@ namespace RenviRex
         {
             DataTable dtReturn;
             string[] rows = RenviRex.KyTu.Slip_String(str, "\r\n");
-            int soCotToiThieuCanTao = 0;
             dtReturn = new DataTable();
             foreach (string row in rows)
             {
                 if (row.Trim() == string.Empty) continue;
                 string[] cells = RenviRex.KyTu.Slip_String(row, "\t");
-                soCotToiThieuCanTao = cells.Length;
                 int soCotToiCanThem = cells.Length - dtReturn.Columns.Count;
                 for (int j = 1; j <= soCotToiCanThem; j++)
                 {

@@ -403,7 +403,7 @@ namespace RenviRex
         public static object getValue_DongDauTien(DataTable dt, string tenTruong)
         {
             if (dt == null)
-                return null; ;
+                return null;
 
             if (dt.Rows.Count == 0)
                 return null;
@@ -1602,8 +1602,6 @@ namespace RenviRex
         public static double Sum_Contain(DataTable dt, string tenTruong, string giaTriTim, string truongTong)
         {
             double re = 0;
-            DataTable table = dt.Copy();
-            table.Clear();
             foreach (DataRow r in dt.Rows)
             {
                 string giaTriCell = ChuyenDoi.getString(r[tenTruong]);
@@ -1619,8 +1617,6 @@ namespace RenviRex
             if (tenTruong.Trim() == string.Empty)
                 return Sum_GiaTri(dt, "", truongTong);
 
-            DataTable table = dt.Copy();
-            table.Clear();
             foreach (DataRow r in dt.Rows)
             {
                 string giaTriCell = ChuyenDoi.getString(r[tenTruong]);
@@ -2232,7 +2228,7 @@ namespace RenviRex
             if (data.Columns.Contains(tenTruong))
             {
                 Type k = data.Columns[tenTruong].DataType;
-                string gt = k.Name.ToString().ToLower();
+                string gt = k.Name.ToLower();
                 if (gt.StartsWith("int") || gt.StartsWith("double"))
                     return true;
                 else

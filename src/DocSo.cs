@@ -195,7 +195,7 @@ namespace RenviRex
             string sobatdau = bien.Substring(0, 1).ToUpper();
             bien = sobatdau + bien.Substring(1);
             if (bien.EndsWith("không trăm")) bien = bien.Substring(0, bien.Length - 10);
-            return bien.Trim(); ;
+            return bien.Trim();
         }
         /// <summary>
         /// loaiTienTe = VND,Vnđ,USD vv ... hàm có xử lý số lẻ nếu có

@@ -133,7 +133,7 @@ namespace RenviRex
             string[] thamSoConLai=getKyTu_2Ben_Arr(str, "{", "}");
             for (int i = 0; thamSoConLai != null && i < thamSoConLai.Length; i++)
             {
-                str = str.Replace("{" + thamSoConLai[i].ToString() + "}", "");
+                str = str.Replace("{" + thamSoConLai[i] + "}", "");
             }
             return str;
         }

@@ -105,14 +105,14 @@ namespace RenviRex
                     if (date.IndexOf(":") == -1)
                     {
                         arrChuoi = date.Split('/');
-                        ngay = new DateTime(int.Parse(arrChuoi[2].ToString()), int.Parse(arrChuoi[1].ToString()), int.Parse(arrChuoi[0].ToString()));
+                        ngay = new DateTime(int.Parse(arrChuoi[2]), int.Parse(arrChuoi[1]), int.Parse(arrChuoi[0]));
                     }
                     else
                     {
                         // With a colon the text must be "dd/MM/yyyy HH:mm:ss"; two spaces or a
                         // missing seconds part shift or drop fields and end in the catch.
                         arrChuoi = date.Split(new char [] { '/', ' ', ':' });               
-                        ngay = new DateTime(int.Parse(arrChuoi[2].ToString()), int.Parse(arrChuoi[1].ToString()), int.Parse(arrChuoi[0].ToString()), int.Parse(arrChuoi[3].ToString()), int.Parse(arrChuoi[4].ToString()), int.Parse(arrChuoi[5].ToString()));
+                        ngay = new DateTime(int.Parse(arrChuoi[2]), int.Parse(arrChuoi[1]), int.Parse(arrChuoi[0]), int.Parse(arrChuoi[3]), int.Parse(arrChuoi[4]), int.Parse(arrChuoi[5]));
                     }
                 }           
                 return ngay;

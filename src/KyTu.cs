@@ -337,13 +337,13 @@ namespace RenviRex
                 return -1;
             for (int i = 0; i < data.Length; i++)
             {
-                if (data[i] < 48 || data[i] > 57)
+                if (data[i] < '0' || data[i] > '9')
                     return -1;
             }
             int sum = 0;
             for (int i = 6; i >= 0; i--)
             {
-                int n = data[i] - 48;
+                int n = data[i] - '0';
                 if ((i & 1) == 1)
                     sum += n;
                 else

@@ -8,7 +8,7 @@ namespace RenviRex
         {
             try
             {
-                IPHostEntry entry=Dns.GetHostByName("www.google.com");
+                Dns.GetHostByName("www.google.com");
                 return true;
             }
             catch { return false; }
